@@ -212,7 +212,6 @@ namespace UnityEngine
     public class AudioSource : Component
     {
         AudioClip current;
-        bool playing;
         float end;
         public bool playOnAwake = true;
 
@@ -224,15 +223,10 @@ namespace UnityEngine
         }
 
         /// <summary>From Play until Stop or until the clip's length has passed, on the unscaled clock; false with no clip.</summary>
-        public bool isPlaying => playing && current != null && Time.unscaledTime < end;
+        public bool isPlaying => current != null && Time.unscaledTime < end;
 
-        public void Play()
-        {
-            playing = true;
-            end = Time.unscaledTime + (current?.length ?? 0);
-        }
-
-        public void Stop() => playing = false;
+        public void Play() => end = Time.unscaledTime + (current?.length ?? 0);
+        public void Stop() => end = 0;
     }
 
     public sealed class Material : Object { }
