@@ -24,7 +24,8 @@ public class AnotherCamera : MonoBehaviour
     void Update()
     {
 
-        // If the target is missing or inactive, it is replaced with the object tagged "Player".
+        // If the target is missing or inactive, it is replaced with the active object tagged "Player",
+        // once there is one.
         if (target && target.gameObject.activeInHierarchy == true)
         {
 
@@ -55,7 +56,11 @@ public class AnotherCamera : MonoBehaviour
             }
         }
         else if (!target || target.gameObject.activeInHierarchy == false)
-            target = GameObject.FindGameObjectWithTag("Player").transform;
+        {
+            GameObject player = GameObject.FindGameObjectWithTag("Player");
+            if (player)
+                target = player.transform;
+        }
 
     }
 
