@@ -12,10 +12,10 @@ public class DifferentAudios : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		StartCoroutine (func ());
+		StartCoroutine (PlayClips ());
 	}
 
-	IEnumerator func(){
+	IEnumerator PlayClips(){
 		AudioSource audio = gameObject.GetComponent<AudioSource> ();
 		for (int i = 0; i < clip.Length; i++) {
 			yield return new WaitForSeconds (20);
