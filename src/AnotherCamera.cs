@@ -18,7 +18,6 @@ public class AnotherCamera : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        Vector3 angles = transform.eulerAngles;//Getting original angles at the very start...
      
     }
     void Update()
