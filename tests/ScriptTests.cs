@@ -4,12 +4,12 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job of shared/jobs.md: each builds its objects as a scene would and runs frames
+/// One test a script of src/: each builds its objects as a scene would and runs frames
 /// through the engine stand-in. The engine's state is static, so these run one at a time.
 /// </summary>
-public class JobTests
+public class ScriptTests
 {
-    public JobTests() => Engine.Reset();
+    public ScriptTests() => Engine.Reset();
 
     static AudioClip Clip(string name, float length = 60) => new AudioClip { name = name, length = length };
 
